@@ -42,11 +42,10 @@ public static class PhotonNetworkCreateRoomPatch
             // rejection.
             return false;
         }
-        // MaxPlayers stays at 4 here; only the setup slider range is widened to 8.
         RoomOptions roomOptions = new RoomOptions
         {
             IsVisible = publicRoom,
-            MaxPlayers = 4,
+            MaxPlayers = 8,
             PlayerTtl = 0,
             EmptyRoomTtl = 0,
             CleanupCacheOnLeave = false

@@ -73,7 +73,7 @@ public class PluginTests
         var options = PhotonNetwork.RoomOptions;
         Assert.Equal("1001", PhotonNetwork.RoomName);
         Assert.Same(service._lobby, PhotonNetwork.Lobby);
-        Assert.Equal((4, true, "Alice Room"), (options.MaxPlayers, options.IsVisible, options.CustomRoomProperties["R_Na"]));
+        Assert.Equal((8, true, "Alice Room"), (options.MaxPlayers, options.IsVisible, options.CustomRoomProperties["R_Na"]));
         Assert.Equal(options.CustomRoomProperties.Keys, options.CustomRoomPropertiesForLobby);
         Assert.DoesNotContain("Original", output);
     }
