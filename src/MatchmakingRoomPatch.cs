@@ -18,7 +18,7 @@ public class MatchmakingRoomPatch
     }
 
     [HarmonyPostfix]
-    public static void PhotonCreateRoomPostfix(MatchmakingRoomSetup __instance)
+    public static void MatchmakingRoomSetupPostfix(MatchmakingRoomSetup __instance)
     {
         logger?.LogDebug("MatchmakingRoomSetup Constructor Postfix called");
 
