@@ -27,17 +27,17 @@ public static class PhotonNetworkCreateRoomPatch
     {
         // Private fields of PhotonService are read by name through reflection, so renaming them in
         // the game makes GetValue return null and later calls here throw.
-        var _cachedRoomList = Traverse.Create(__instance).Field("_cachedRoomList").GetValue<Dictionary<string, RoomInfo>>();
-        var _createRoomPromise = Traverse.Create(__instance).Field("_createRoomPromise").GetValue<RSG.Promise>();
+        var cachedRoomList = Traverse.Create(__instance).Field("_cachedRoomList").GetValue<Dictionary<string, RoomInfo>>();
+        var createRoomPromise = Traverse.Create(__instance).Field("_createRoomPromise").GetValue<RSG.Promise>();
 
         // The Steam lobby ID is used as the Photon room name, so each Steam lobby maps to at most
         // one room.
-        string text = ToolClasses.Singleton<SteamService>.I.GetCurrentLobbyID().ToString();
+        string roomName = ToolClasses.Singleton<SteamService>.I.GetCurrentLobbyID().ToString();
         // A name already in the cached room list rejects the promise, so callers waiting on room
         // creation get the failure instead of hanging.
-        if (_cachedRoomList.ContainsKey(text))
+        if (cachedRoomList.ContainsKey(roomName))
         {
-            _createRoomPromise.Reject(new System.Exception("Room already exists! " + text));
+            createRoomPromise.Reject(new System.Exception("Room already exists! " + roomName));
             // Returning false skips the original PhotonCreateRoom on every path, including this
             // rejection.
             return false;
@@ -91,10 +91,10 @@ public static class PhotonNetworkCreateRoomPatch
         };
         roomOptions.PublishUserId = true;
         RoomOptions roomOptions2 = roomOptions;
-        CG.Debug.Log("Creating PhotonNetwork room: " + text);
+        CG.Debug.Log("Creating PhotonNetwork room: " + roomName);
         // The room is created in the lobby stored on the service, the same one whose cached room
         // list was checked above.
-        PhotonNetwork.CreateRoom(text, roomOptions2, Traverse.Create(__instance).Field("_lobby").GetValue<TypedLobby>());
+        PhotonNetwork.CreateRoom(roomName, roomOptions2, Traverse.Create(__instance).Field("_lobby").GetValue<TypedLobby>());
         return false;
     }
 }
