@@ -90,11 +90,10 @@ public static class PhotonNetworkCreateRoomPatch
         "R_Sh"
         };
         roomOptions.PublishUserId = true;
-        RoomOptions roomOptions2 = roomOptions;
         CG.Debug.Log("Creating PhotonNetwork room: " + roomName);
         // The room is created in the lobby stored on the service, the same one whose cached room
         // list was checked above.
-        PhotonNetwork.CreateRoom(roomName, roomOptions2, Traverse.Create(__instance).Field("_lobby").GetValue<TypedLobby>());
+        PhotonNetwork.CreateRoom(roomName, roomOptions, Traverse.Create(__instance).Field("_lobby").GetValue<TypedLobby>());
         return false;
     }
 }
